@@ -96,9 +96,10 @@ public class RuleTests : GameTest
 	{
 		Load("Training", 1);
 		Send("Player", "Die");
+		Send("Player", "Die");
 		Advertisement.viewerAnswer = ShowResult.Failed;
 		Send("UnityAdsForAdvertisment", "MoreMovesAd");
-		Assert.True(Shown("failMenu"));
+		Assert.True(Shown("failMenu") && !Shown("failMenu1"));
 		Assert.Equal(0, Time.timeScale);
 		Advertisement.viewerAnswer = ShowResult.Skipped;
 		Send("UnityAdsForAdvertisment", "MoreLivesAd");

@@ -117,14 +117,14 @@ namespace UnityEngine
 			}
 			ParameterInfo[] parameters = m.GetParameters();
 			object[] args = new object[parameters.Length];
-			if (args.Length > 0)
-			{
-				Type type = parameters[0].ParameterType;
-				args[0] = value == null ? (parameters[0].HasDefaultValue ? parameters[0].DefaultValue : type.IsValueType ? Activator.CreateInstance(type) : null)
-					: value is IConvertible && !type.IsInstanceOfType(value) ? Convert.ChangeType(value, type, CultureInfo.InvariantCulture) : value;
-			}
 			try
 			{
+				if (args.Length > 0)
+				{
+					Type type = parameters[0].ParameterType;
+					args[0] = value == null ? (parameters[0].HasDefaultValue ? parameters[0].DefaultValue : type.IsValueType ? Activator.CreateInstance(type) : null)
+						: value is IConvertible && !type.IsInstanceOfType(value) ? Convert.ChangeType(value, type, CultureInfo.InvariantCulture) : value;
+				}
 				m.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
 			}
 			catch (Exception e)
