@@ -109,6 +109,7 @@ public static class Scenes
 		AnimatedTexts typer = Make<AnimatedTexts>("AnimatedTexts");
 		GameObject commandPanel = Make("animTexts", null, false);
 		typer.animTexts = commandPanel.AddComponent<Text>();
+		typer.animTexts.text = "New Text";
 		Make<Text>("AmmoText(Clone)").gameObject.AddComponent<AmmoText>();
 		Make<Text>("ShowTexts").gameObject.AddComponent<ShowTexts>();
 		Image healthBar = Make<Image>("healthBar");
