@@ -22,6 +22,8 @@ public class AnimatedTexts : MonoBehaviour
 
 	public void DisplayMessage(string message)
 	{
+		StopAllCoroutines();
+		animTexts.text = string.Empty;
 		index = 0;
 		length = message.Length;
 		FindObjectOfType<MissionUI>().CommandTextsShow();

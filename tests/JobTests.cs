@@ -110,6 +110,14 @@ public class JobTests : GameTest
 		Engine.Run(1.1f);
 		Assert.Equal("", TextOf("animTexts"));
 		Assert.False(Shown("animTexts"));
+		// A new message while one is still shown replaces it and keeps the panel open.
+		Get<AnimatedTexts>("AnimatedTexts").DisplayMessage("Go!");
+		Engine.Run(0.5f);
+		Get<AnimatedTexts>("AnimatedTexts").DisplayMessage("Up");
+		Assert.Equal("U", TextOf("animTexts"));
+		Engine.Run(1f);
+		Assert.Equal("Up", TextOf("animTexts"));
+		Assert.True(Shown("animTexts"));
 	}
 
 	[Fact]

@@ -56,6 +56,10 @@ namespace UnityEngine
 			Each(s => s.enabled && s.started, s => Call(s, "Update", null));
 			foreach (Routine r in routines.ToArray())
 			{
+				if (!routines.Contains(r))
+				{
+					continue;
+				}
 				if (r.owner.gameObject.destroyed || !r.owner.gameObject.activeInHierarchy)
 				{
 					routines.Remove(r);
@@ -92,6 +96,11 @@ namespace UnityEngine
 			{
 				routines.Add(r);
 			}
+		}
+
+		internal static void StopCoroutines(MonoBehaviour owner)
+		{
+			routines.RemoveAll(r => r.owner == owner);
 		}
 
 		// Runs the routine to its next yield; false when it has ended.

@@ -164,5 +164,10 @@ namespace UnityEngine
 		{
 			Engine.StartCoroutine(this, routine);
 		}
+
+		public void StopAllCoroutines()
+		{
+			Engine.StopCoroutines(this);
+		}
 	}
 }
