@@ -328,8 +328,7 @@ public class ObjectActivator : MonoBehaviour {
 
 	/// <summary>
 	/// Call once per target hit. With maxTarget 16, calls 1 to 15 raise targetCounter from 0 to 15
-	/// and call 16 finishes training. targetCounter is not reset here, so later calls keep taking
-	/// the else branch.
+	/// and call 16 raises it to 16 and finishes training. Later calls change nothing.
 	/// </summary>
 	public void UpdateCounter()
 	{
@@ -337,15 +336,20 @@ public class ObjectActivator : MonoBehaviour {
 			
 			targetCounter++;
 		} 
-		else 
+		else if (targetCounter == maxTarget - 1)
 		{
-			// Finishing training always shows level 1. levelNow and completed are raised and saved
-			// first, independently of the level shown.
+			targetCounter++;
+			// Finishing training always shows level 1. levelNow is raised and saved first,
+			// independently of the level shown; completed rises only if it has not passed it, as in
+			// DataLoadUnload.
 			int nextLevel = 1;
 			levelNow++;
 			PlayerPrefs.SetInt ("Selected", levelNow);
-			completed++;
-			PlayerPrefs.SetInt ("Completed", completed);
+			if (completed < levelNow)
+			{
+				completed++;
+				PlayerPrefs.SetInt ("Completed", completed);
+			}
 			player.NextLevel (nextLevel, false);
 			// Unloading level 0 hides both trainingObjects and level0.
 			StartCoroutine (UnloadLevel (nextLevel - 1));

@@ -138,11 +138,20 @@ public class JobTests : GameTest
 		Assert.False(Shown("menuCompleted"));
 		Assert.Equal(0, Pref("Completed"));
 		Send("MissionUI", "UpdateCounter");
+		Send("MissionUI", "UpdateCounter");
 		Assert.Equal(1, Pref("Selected"));
 		Assert.Equal(1, Pref("Completed"));
 		Assert.True(Shown("menuCompleted") && !Shown("hideOnPause"));
 		Engine.Run(1f);
 		Assert.True(Shown("level1") && !Shown("DetectPlayer"));
+		// Replaying training after later levels leaves Completed alone.
+		Load("Training", 0, 5);
+		for (int i = 0; i < 16; i++)
+		{
+			Send("MissionUI", "UpdateCounter");
+		}
+		Assert.Equal(1, Pref("Selected"));
+		Assert.Equal(5, Pref("Completed"));
 	}
 
 	[Fact]
