@@ -30,8 +30,8 @@ public class LevelTimer : MonoBehaviour
 			if(timerNow < maxTime)
 			{
 				timerNow += Time.deltaTime;
-				// Remaining time is divided by a fixed 100: maxTime 60 with 15 elapsed gives 0.45.
-				countImg.fillAmount = (maxTime - timerNow)/100;
+				// The fill is the fraction of time left: maxTime 60 with 15 elapsed gives 0.75.
+				countImg.fillAmount = (maxTime - timerNow)/maxTime;
 				countTxt.text = (maxTime - (int)(timerNow)).ToString();
 			}
 			else

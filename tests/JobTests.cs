@@ -211,7 +211,7 @@ public class JobTests : GameTest
 		Assert.False(Get<LevelTimer>("LevelTimer").startTimer);
 		Engine.Run(21f);
 		Assert.InRange(int.Parse(TextOf("countTxt")), 90, 91);
-		Assert.InRange(Get<Image>("LevelTimer").fillAmount, 0.89f, 0.91f);
+		Assert.InRange(Get<Image>("LevelTimer").fillAmount, 0.81f, 0.83f);
 		Send("MissionUI", "BombDiffusePress");
 		Assert.False(Shown("LevelTimer"));
 		Assert.Equal(4, Pref("Selected"));
