@@ -290,9 +290,7 @@ public class ObjectActivator : MonoBehaviour {
 			}
 			GameObject.Find ("AmmoText(Clone)").GetComponent<AmmoText> ().showTargetInfo = true;
 			GameObject.Find ("AmmoText(Clone)").GetComponent<AmmoText> ().showEnemiesInfo = false;
-			string ddd = " Greetings Sargent. Today is your first day at army training camp gather your gear and lets do some training.";
-		
-			FindObjectOfType<AnimatedTexts>().DisplayMessage (ddd);
+			FindObjectOfType<AnimatedTexts>().DisplayMessage (" Greetings Sargent. Today is your first day at army training camp gather your gear and lets do some training.");
 			break;
 		case 5:
 			
