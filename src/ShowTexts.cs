@@ -69,29 +69,3 @@ public class ShowTexts : MonoBehaviour
 		nowTerm++;
 	}
 }
-public class SoundSet : MonoBehaviour
-{
-    private AudioSource audioSource;
-    public float musicVol;
-    private void Start()
-    {
-        audioSource = GetComponent<AudioSource>();
-		// The stored "Music" value is inverted: 0, also the default when unset, gives full volume
-		// 1.0.
-		musicVol = 1.0f - PlayerPrefs.GetFloat ("Music");
-        audioSource.volume = musicVol;
-    }
-}
-public class UdateImageOnStart : MonoBehaviour
-{
-	public FPSPlayer player;
-	
-	void Start()
-	{
-		player = FindObjectOfType <FPSPlayer>();	
-	}
-	public void ImageUpdate()
-	{
-		GetComponent<Image> ().fillAmount = player.hitPoints;
-	}
-}
